@@ -9,14 +9,10 @@ using Microsoft.Phone.Net.NetworkInformation;
 using Microsoft.Phone.Tasks;
 #endif
 using System.IO.IsolatedStorage;
-using Microsoft.Xna.Framework.Graphics;
 using Microsoft.Xna.Framework;
-using BRARARIO.Common.ViewModel;
-using BRARARIO.Sensors;
 using BRARARIO.Common;
 using System.Windows.Threading;
 using Box2D.XNA;
-using BRARARIO.Common.Controls;
 
 namespace BRARARIO.Games.AirHockey
 {

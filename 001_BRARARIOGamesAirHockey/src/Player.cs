@@ -3,13 +3,8 @@ using Microsoft.Xna.Framework;
 using MatterHackers.Xna.Silverlight;
 using MatterHackers.Xna.Silverlight.Effects;
 #endif
-using Microsoft.Xna.Framework.Graphics;
-using Microsoft.Xna.Framework.Input;
 using System.Windows;
 using Box2D.XNA;
-#if !WINDOWS_PHONE
-using Microsoft.Xna.Framework.Media; 
-#endif
 
 namespace BRARARIO.Games.AirHockey
 {

@@ -54,6 +54,16 @@ namespace BRARARIO.Games.AirHockey
         private bool _isContactMadeLastStep = false;
         #endregion
 
+        #region Storyboards
+        // Keyed in the page's resources; each is begun with this page so WPF finds its targets here.
+        private Storyboard CountdownSB { get { return (Storyboard)this.Resources["CountdownSB"]; } }
+        private Storyboard DropPuckSB { get { return (Storyboard)this.Resources["DropPuckSB"]; } }
+        private Storyboard ShowTableSB { get { return (Storyboard)this.Resources["ShowTableSB"]; } }
+        private Storyboard PowerOnSB { get { return (Storyboard)this.Resources["PowerOnSB"]; } }
+        private Storyboard ShowBackgroundStoryboard { get { return (Storyboard)this.Resources["ShowBackgroundStoryboard"]; } }
+        private Storyboard FadeBackgroundStoryboard { get { return (Storyboard)this.Resources["FadeBackgroundStoryboard"]; } }
+        #endregion
+
         #region UI Timers
         private DispatcherTimer _goalMessageTimer;
         private DispatcherTimer _playerWinsTimer;
@@ -511,7 +521,7 @@ namespace BRARARIO.Games.AirHockey
 
         void AirHockeyTable_Loaded(object sender, RoutedEventArgs e)
         {
-            this.ShowTableSB.Begin();
+            this.ShowTableSB.Begin(this);
             ShowPowerOn();
         }
 
@@ -524,7 +534,7 @@ namespace BRARARIO.Games.AirHockey
         {
             if (animate)
             {
-                ShowBackgroundStoryboard.Begin();
+                ShowBackgroundStoryboard.Begin(this);
             }
             else
             {
@@ -536,7 +546,7 @@ namespace BRARARIO.Games.AirHockey
         {
             if (animate)
             {
-                FadeBackgroundStoryboard.Begin();
+                FadeBackgroundStoryboard.Begin(this);
             }
             else
             {
@@ -573,7 +583,7 @@ namespace BRARARIO.Games.AirHockey
         {
             if (animate)
             {
-                (Resources[animateStoryboardName] as Storyboard).Begin();
+                (Resources[animateStoryboardName] as Storyboard).Begin(this);
             }
             else
             {
@@ -586,7 +596,7 @@ namespace BRARARIO.Games.AirHockey
         {
             if (animate)
             {
-                (Resources[animateStoryboardName] as Storyboard).Begin();
+                (Resources[animateStoryboardName] as Storyboard).Begin(this);
             }
             else
             {
@@ -1176,7 +1186,7 @@ namespace BRARARIO.Games.AirHockey
 
                 # region Score display animation
                 Storyboard sb = this.Resources["PlayerRHSScoreChange"] as Storyboard;
-                sb.Begin();
+                sb.Begin(this);
                 #endregion
             }
             else
@@ -1192,7 +1202,7 @@ namespace BRARARIO.Games.AirHockey
 
                 # region Score display animation
                 Storyboard sb = this.Resources["PlayerLHSScoreChange"] as Storyboard;
-                sb.Begin();
+                sb.Begin(this);
                 #endregion
             }
 
@@ -1549,7 +1559,7 @@ namespace BRARARIO.Games.AirHockey
 
         private void BeginCountdownAnim()
         {
-            this.CountdownSB.Begin();
+            this.CountdownSB.Begin(this, true);
             _curCountdownNumber = 3;
             _countdownSoundTimer.Start();
             _countdownSoundTimer_Tick(this, EventArgs.Empty); //1st one will be executed manually :)
@@ -1558,7 +1568,7 @@ namespace BRARARIO.Games.AirHockey
 
         private void StopCountdownAnim()
         {
-            this.CountdownSB.Stop();
+            this.CountdownSB.Stop(this);
             _curCountdownNumber = -1;
             _countdownSoundTimer.Stop();
             this.CountdownGrid.Visibility = System.Windows.Visibility.Collapsed;
@@ -1580,7 +1590,7 @@ namespace BRARARIO.Games.AirHockey
                 ResetPuckPosition();
             }
             PuckVisual.Visibility = Visibility.Visible;
-            DropPuckSB.Begin();
+            DropPuckSB.Begin(this);
             PlaySound(SoundDropPuck, 1f);
             UpdateAIRunning(true);
         }
@@ -1623,7 +1633,7 @@ namespace BRARARIO.Games.AirHockey
 
         private void ShowPowerOn()
         {
-            PowerOnSB.Begin();
+            PowerOnSB.Begin(this);
             PlaySound("Sounds/Flicker.wav", 1);
         }
 

@@ -57,9 +57,9 @@ namespace BRARARIO.Games.AirHockey
       float playerY = thisPlayer.Paddle.Body.Position.Y * TableConstants.ScaleFactor;
       // The sweep end is the band edge away from the paddle's half. Y is kept so the paddle moves
       // only sideways.
-      if (currentHoverLevel == Action.SweepSafe)
+      if (currentHoverLevel == Action.HoverSafeSweep)
         return new Vector2(currentPlayerOnLeftHandSide ? AIConstants.MaxXHoverSafe : AIConstants.MinXHoverSafe, playerY);
-      if (currentHoverLevel == Action.SweepMid)
+      if (currentHoverLevel == Action.HoverMidSweep)
         return new Vector2(currentPlayerOnLeftHandSide ? AIConstants.MaxXHoverMid : AIConstants.MinXHoverMid, playerY);
       return new Vector2(currentPlayerOnLeftHandSide ? AIConstants.MaxXHoverAttack : AIConstants.MinXHoverAttack, playerY);
     }
@@ -76,20 +76,20 @@ namespace BRARARIO.Games.AirHockey
     {
       bool currentPlayerOnLeftHandSide = thisPlayer.Paddle.Body.Position.X < 1.2f;
 
-      if (hoverLevel == Action.HoverSafe)
-        return GetRandomPositionInPixels(isOnLHS, AIConstants.MinYHoverSafe, AIConstants.MaxYHoverSafe, AIConstants.MinXHoverSafe, AIConstants.MaxXHoverSafe);
+      if (hoverLevel == Action.HoverSafeStill)
+        return GetRandomPositionInPixels(isOnLHS, AIConstants.MinYHoverSafe, AIConstants.MaxYHoverSafe, AIConstants.MinXHoverSafe, AIConstants.MaxXHoverSafe, TableConstants.TableHeight);
       // Sweep ranges run from the band edge chosen by the paddle's half out to MaxXFree (448.75
       // px).
-      if (hoverLevel == Action.SweepSafe)
-        return GetRandomPositionInPixels(isOnLHS, AIConstants.MinYHoverSafe, AIConstants.MaxYHoverSafe, currentPlayerOnLeftHandSide ? AIConstants.MaxXHoverSafe : AIConstants.MinXHoverSafe, TableConstants.MaxXFree);
-      if (hoverLevel == Action.HoverMid)
-        return GetRandomPositionInPixels(isOnLHS, AIConstants.MinYHoverMid, AIConstants.MaxYHoverMid, AIConstants.MinXHoverMid, AIConstants.MaxXHoverMid);
-      if (hoverLevel == Action.SweepMid)
-        return GetRandomPositionInPixels(isOnLHS, AIConstants.MinYHoverMid, AIConstants.MaxYHoverMid, currentPlayerOnLeftHandSide ? AIConstants.MaxXHoverMid : AIConstants.MinXHoverMid, TableConstants.MaxXFree);
-      if (hoverLevel == Action.HoverAttack)
-        return GetRandomPositionInPixels(isOnLHS, AIConstants.MinYHoverAttack, AIConstants.MaxYHoverAttack, AIConstants.MinXHoverAttack, AIConstants.MaxXHoverAttack);
-      if (hoverLevel == Action.SweepAttack)
-        return GetRandomPositionInPixels(isOnLHS, AIConstants.MinYHoverAttack, AIConstants.MaxYHoverAttack, currentPlayerOnLeftHandSide ? AIConstants.MaxXHoverAttack : AIConstants.MinXHoverAttack, TableConstants.MaxXFree);
+      if (hoverLevel == Action.HoverSafeSweep)
+        return GetRandomPositionInPixels(isOnLHS, AIConstants.MinYHoverSafe, AIConstants.MaxYHoverSafe, currentPlayerOnLeftHandSide ? AIConstants.MaxXHoverSafe : AIConstants.MinXHoverSafe, TableConstants.MaxXFree, TableConstants.TableHeight);
+      if (hoverLevel == Action.HoverMidStill)
+        return GetRandomPositionInPixels(isOnLHS, AIConstants.MinYHoverMid, AIConstants.MaxYHoverMid, AIConstants.MinXHoverMid, AIConstants.MaxXHoverMid, TableConstants.TableHeight);
+      if (hoverLevel == Action.HoverMidSweep)
+        return GetRandomPositionInPixels(isOnLHS, AIConstants.MinYHoverMid, AIConstants.MaxYHoverMid, currentPlayerOnLeftHandSide ? AIConstants.MaxXHoverMid : AIConstants.MinXHoverMid, TableConstants.MaxXFree, TableConstants.TableHeight);
+      if (hoverLevel == Action.HoverAttackStill)
+        return GetRandomPositionInPixels(isOnLHS, AIConstants.MinYHoverAttack, AIConstants.MaxYHoverAttack, AIConstants.MinXHoverAttack, AIConstants.MaxXHoverAttack, TableConstants.TableHeight);
+      if (hoverLevel == Action.HoverAttackSweep)
+        return GetRandomPositionInPixels(isOnLHS, AIConstants.MinYHoverAttack, AIConstants.MaxYHoverAttack, currentPlayerOnLeftHandSide ? AIConstants.MaxXHoverAttack : AIConstants.MinXHoverAttack, TableConstants.MaxXFree, TableConstants.TableHeight);
       // Any level without a band mirrors the opponent.
       return GetHoverMockPositionInPixels(otherPlayer);
     }
@@ -165,11 +165,6 @@ namespace BRARARIO.Games.AirHockey
       StrikeTarget = target;
       return target;
     }
-
-    /// <summary>
-    /// This holds the last target set by any defend or strike method.
-    /// </summary>
-    public Vector2 StrikeTarget { get; set; }
 
     protected override float GetPaddleRadiusPhysics()
     {

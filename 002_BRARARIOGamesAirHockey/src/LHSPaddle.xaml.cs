@@ -30,7 +30,7 @@ namespace BRARARIO.Games.AirHockey
         public void Update(Vector2 position)
         {
             // Positions only take effect inside a Canvas, and they place the control's top-left
-            // corner, not its centre; world X 1.5 becomes 300 pixels.
+            // corner, where its negative margin centres the paddle; world X 1.5 becomes 300 pixels.
             Canvas.SetLeft(this, position.X * WorldToGraphicsScale);
             // Y uses the same scale as X, so aspect is preserved.
             Canvas.SetTop(this, position.Y * WorldToGraphicsScale);

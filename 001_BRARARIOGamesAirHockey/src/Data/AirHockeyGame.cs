@@ -5,7 +5,7 @@ namespace BRARARIO.Games.AirHockey.Data
 {
     public class AirHockeyGame : NotifyItem
     {
-        public enum GameMode { SinglePlayer = 0, TwoPlayer, ZeroPlayer }
+        public enum GameMode { Player1vsAI = 0, Player1VsPlayer2, AIVsAI }
         public GameMode Mode { get; set; }
 
         public enum GameLevel { Beginner = 0, Intermediate, Advanced }

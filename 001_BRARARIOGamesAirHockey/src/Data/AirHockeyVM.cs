@@ -6,7 +6,7 @@ namespace BRARARIO.Games.AirHockey.Data
 {
     public class AirHockeyVM : NotifyItem
     {
-        public enum CurrentViewType { MainMenu = 0, PlayingGame, NewGameType, NewGameLevel, QuitQuestion }
+        public enum CurrentViewType { MainMenu = 0, InGame, SelectGameType, SelectPlayerType, QuitMenu }
         public AirHockeyGame CurrentGame { get { return _data.CurrentGame; }
             set
             {
@@ -86,11 +86,11 @@ namespace BRARARIO.Games.AirHockey.Data
         {
             if (this.CurrentGame != null)
             {
-                if (this.CurrentGame.Mode == AirHockeyGame.GameMode.ZeroPlayer)
+                if (this.CurrentGame.Mode == AirHockeyGame.GameMode.AIVsAI)
                 {
                     return isLowerCase ? "phone" : "PHONE";
                 }
-                else if (this.CurrentGame.Mode == AirHockeyGame.GameMode.TwoPlayer)
+                else if (this.CurrentGame.Mode == AirHockeyGame.GameMode.Player1VsPlayer2)
                 {
                     string item = SwapIfLeftHanded(shortForm ? "P2" : "PLAYER 2", shortForm ? "P1" : "PLAYER 1");
                     return isLowerCase ? item.ToLower() : item;
@@ -113,11 +113,11 @@ namespace BRARARIO.Games.AirHockey.Data
         {
             if (this.CurrentGame != null)
             {
-                if (this.CurrentGame.Mode == AirHockeyGame.GameMode.ZeroPlayer)
+                if (this.CurrentGame.Mode == AirHockeyGame.GameMode.AIVsAI)
                 {
                     return isLowerCase ? "phone" : "PHONE";
                 }
-                else if(this.CurrentGame.Mode == AirHockeyGame.GameMode.TwoPlayer)
+                else if(this.CurrentGame.Mode == AirHockeyGame.GameMode.Player1VsPlayer2)
                 {
                     string item = SwapIfLeftHanded(shortForm ? "P1" : "PLAYER 1", shortForm ? "P2" : "PLAYER 2");
                     return isLowerCase ? item.ToLower() : item;

@@ -1,0 +1,22 @@
+// Stand-in for the Windows Phone host (Microsoft.Phone.dll): the phone's status bar, which a
+// window on the desktop does not have, so whether it shows is only kept.
+using System.Windows;
+
+namespace Microsoft.Phone.Shell
+{
+    public static class SystemTray
+    {
+        public static readonly DependencyProperty IsVisibleProperty =
+            DependencyProperty.RegisterAttached("IsVisible", typeof(bool), typeof(SystemTray), new PropertyMetadata(true));
+
+        public static bool GetIsVisible(DependencyObject element)
+        {
+            return (bool)element.GetValue(IsVisibleProperty);
+        }
+
+        public static void SetIsVisible(DependencyObject element, bool isVisible)
+        {
+            element.SetValue(IsVisibleProperty, isVisible);
+        }
+    }
+}
