@@ -25,8 +25,8 @@ namespace BRARARIO.Games.AirHockey
         private void Application_Launching(object sender, StartupEventArgs e)
         {
             NavigationWindow window = new NavigationWindow();
-            window.Width = 480;
-            window.Height = 800;
+            // Sized to the page, whose table is 480 x 800.
+            window.SizeToContent = SizeToContent.WidthAndHeight;
             window.ShowsNavigationUI = false;
             window.Navigate(new AirHockeyTable());
             window.Show();
