@@ -21,7 +21,7 @@ namespace Box2D.XNA
         internal readonly List<Fixture> _fixtures = new List<Fixture>();
         internal Vector2 _linearVelocity;
         internal float _linearDamping;
-        internal float _invMass;
+        float _invMass;
         internal bool _isActive = true;
         internal bool _isBullet;
         float _mass;
@@ -42,6 +42,14 @@ namespace Box2D.XNA
         internal bool IsMovable
         {
             get { return this._type == BodyType.Dynamic && this._isActive; }
+        }
+
+        /// <summary>
+        /// Zero for a body that nothing moves.
+        /// </summary>
+        internal float InvMass
+        {
+            get { return this.IsMovable ? this._invMass : 0f; }
         }
 
         public Vector2 GetPosition()

@@ -281,8 +281,8 @@ namespace Box2D.XNA
         {
             Body bodyA = contact._fixtureA._body;
             Body bodyB = contact._fixtureB._body;
-            float invMassA = bodyA.IsMovable ? bodyA._invMass : 0f;
-            float invMassB = bodyB.IsMovable ? bodyB._invMass : 0f;
+            float invMassA = bodyA.InvMass;
+            float invMassB = bodyB.InvMass;
             float invMassSum = invMassA + invMassB;
             if (invMassSum <= 0f)
             {
@@ -316,8 +316,8 @@ namespace Box2D.XNA
         {
             Body bodyA = contact._fixtureA._body;
             Body bodyB = contact._fixtureB._body;
-            float invMassA = bodyA.IsMovable ? bodyA._invMass : 0f;
-            float invMassB = bodyB.IsMovable ? bodyB._invMass : 0f;
+            float invMassA = bodyA.InvMass;
+            float invMassB = bodyB.InvMass;
             float invMassSum = invMassA + invMassB;
             Vector2 normal;
             float depth;
