@@ -5,7 +5,6 @@ using MatterHackers.Xna.Silverlight.Effects;
 #endif
 using System.Windows;
 
-
 namespace BRARARIO.Games.AirHockey
 {
     public interface IDrawingBrush
