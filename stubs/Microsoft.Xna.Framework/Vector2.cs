@@ -60,11 +60,6 @@ namespace Microsoft.Xna.Framework
             return new Vector2(value.X * scaleFactor, value.Y * scaleFactor);
         }
 
-        public static Vector2 operator *(float scaleFactor, Vector2 value)
-        {
-            return value * scaleFactor;
-        }
-
         public static Vector2 operator /(Vector2 value, float divider)
         {
             return new Vector2(value.X / divider, value.Y / divider);
