@@ -35,9 +35,8 @@ namespace Box2D.XNA
         internal readonly Fixture _fixtureB;
         internal bool _isTouching;
         internal bool _isSeen;
-        // Normal from A to B, overlap, and this sub-step's impulses and bounce target.
+        // Normal from A to B, and this sub-step's impulses and bounce target.
         internal Vector2 _normal;
-        internal float _depth;
         internal float _normalImpulse;
         internal float _tangentImpulse;
         internal float _velocityBias;
@@ -213,7 +212,6 @@ namespace Box2D.XNA
                                 }
                                 contact._isSeen = true;
                                 contact._normal = normal;
-                                contact._depth = depth;
                             }
                         }
                     }
