@@ -19,7 +19,6 @@ namespace BRARARIO.Games.AirHockey
         public App()
         {
             ViewModel = new AirHockeyVM();
-            InitializeComponent();
         }
 
         private void Application_Launching(object sender, StartupEventArgs e)

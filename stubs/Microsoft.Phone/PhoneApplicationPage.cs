@@ -1,10 +1,12 @@
 // Stand-in for the Windows Phone host (Microsoft.Phone.dll), which cannot be had off the phone: a
-// WPF Page that tells when it is shown and turns the Escape key into the phone's Back button.
+// WPF Page that tells when it is shown, turns the Escape key into the phone's Back button and
+// gives its content the white text of the phone's dark theme.
 using System;
 using System.ComponentModel;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Input;
+using System.Windows.Media;
 using System.Windows.Navigation;
 
 namespace Microsoft.Phone.Controls
@@ -17,6 +19,7 @@ namespace Microsoft.Phone.Controls
     {
         public PhoneApplicationPage()
         {
+            this.Foreground = Brushes.White;
             if (Application.Current != null)
             {
                 Application.Current.Navigated += Application_Navigated;
