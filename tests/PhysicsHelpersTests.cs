@@ -79,6 +79,12 @@ namespace BRARARIO.Games.AirHockey.Tests
         }
 
         [Fact]
+        public void TravelTimeIsTheDistanceOverTheSpeed()
+        {
+            Assert.Equal(0.7f, Utils.GetTravelTime(new Vector2(1, 1), new Vector2(1, 8), 10f), 4);
+        }
+
+        [Fact]
         public void GetPointAlongLineRunsFromPoint2ToPoint1()
         {
             Vector2 pt1 = new Vector2(4, 8);

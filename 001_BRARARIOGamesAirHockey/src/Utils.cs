@@ -60,8 +60,8 @@ namespace BRARARIO.Games.AirHockey
         public static float GetTravelTime(Vector2 pt1, Vector2 pt2, float speed)
         {
             float dist = Vector2.Distance(pt1, pt2);
-            // Larger speed gives a larger result here; e.g. distance 7 at speed 10 gives 1.
-            return (float)dist * speed / 70;
+            // Distance over speed, so a faster object arrives sooner; e.g. distance 7 at speed 10 gives 0.7.
+            return (float)dist / speed;
         }
 
         /// <summary>
