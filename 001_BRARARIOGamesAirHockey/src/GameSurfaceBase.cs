@@ -90,9 +90,7 @@ namespace BRARARIO.Games.AirHockey
             _framesThisSecond += 1;
             DateTime getDateTimeNow = DateTime.Now; // we could query DateTime.Now in this loop up to ~50 times per second, this saves some overhead
             TimeSpan timeElapsed = getDateTimeNow - _lastFrameTime;
-            // Seconds is the seconds part, not the total, but from 1 to 59 seconds it still fires
-            // once per elapsed second.
-            if (timeElapsed.Seconds >= 1)
+            if (timeElapsed.TotalSeconds >= 1)
             {
                 FramesPerSecond = _framesThisSecond;
                 _framesThisSecond = 0;

@@ -781,7 +781,7 @@ namespace BRARARIO.Games.AirHockey
         {
             _currentFPSAI++;
 
-            if ((now - this._lastAIFrameTime).Seconds >= 1)
+            if ((now - this._lastAIFrameTime).TotalSeconds >= 1)
             {
                 _lastFPSAI = _currentFPSAI;
                 _currentFPSAI = 0;
@@ -1044,7 +1044,7 @@ namespace BRARARIO.Games.AirHockey
             CreatePaddle(_physicsWorld, LHSPaddleName, PlayerLHSPaddleVisual, _playerLHS.DesiredPosition, 3, out _playerLHS.Paddle);
 
             _playerRHS.DesiredPosition = GetRHSPaddleStartPosition();
-            CreatePaddle(_physicsWorld, LHSPaddleName, PlayerRHSPaddleVisual, _playerRHS.DesiredPosition, 3, out _playerRHS.Paddle);
+            CreatePaddle(_physicsWorld, RHSPaddleName, PlayerRHSPaddleVisual, _playerRHS.DesiredPosition, 3, out _playerRHS.Paddle);
 
             CreateBorders();
 
